@@ -66,6 +66,13 @@ public class ObjectiveNavHandler : MonoBehaviour
     /// Shows the path-line
     /// </summary>
     public void Show() {
+        if (_lineNav == null)
+        {
+            return;
+        }
+
+        _lineNav.From = _player;
+        _lineNav.TargetPoint = _target;
     }
 
     /// <summary>

@@ -1,0 +1,6 @@
+public enum MissionObjectiveState
+{
+    None,
+    Active,
+    Complete
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class VehicleControllerBase : MonoBehaviour
+{
+    public VehicleType VehicleType;
+}

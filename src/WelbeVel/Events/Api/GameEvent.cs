@@ -1,0 +1,6 @@
+namespace WelbeVel.Events.Api
+{
+    public abstract class GameEvent
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace WelbeVel.UI
+{
+    public interface IDisplayTextSetter
+    {
+        void SetDisplay(string text);
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace WelbeVel.UI
+{
+    public class UIButton : MonoBehaviour
+    {
+        public bool Interactable = true;
+    }
+}
