@@ -7,13 +7,12 @@ public class TestAd : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        
+        // Initialization is asynchronous: it starts here, so it has finished when Show is called.
+        Advertisement.Initialize("YOUR_GAME_ID");
     }
 
     public void Test()
     {
-        // The ads service is initialized with the game ID before Show is called.
-        Advertisement.Initialize("YOUR_GAME_ID");
         Advertisement.Show();
     }
 

@@ -12,6 +12,7 @@ public class StoreTests : SceneTest
     [Fact]
     public void TestAdShowsAnAdForItsGameId()
     {
+        Time.StepFrame(0.1f);
         StringWriter log = new StringWriter();
         TextWriter console = Console.Out;
         Console.SetOut(log);
