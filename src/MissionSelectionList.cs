@@ -252,11 +252,7 @@ public class MissionSelectionList : GenericContainerBase<MissionData> {
 
     void ScrollToSelectedItem() {
         // Index over count, e.g. item 3 of 10 gives 0.3 and the last of 10 gives 0.9.
-        float selectedPos = (float)_index;
-        float numberOfItems = (float)_collection.Count;
-        float val = selectedPos / numberOfItems;
-
-        ScrollView.horizontalNormalizedPosition = val;
+        ScrollView.horizontalNormalizedPosition = (float)_index / _collection.Count;
 
     }
 
