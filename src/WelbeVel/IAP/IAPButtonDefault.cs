@@ -36,7 +36,7 @@ namespace WelbeVel.IAP{
 			this.button.Interactable = !iapProduct.Disabled;
 
 			if (this.Image != null && iapProduct.Sprite != null) {
-				this.Image.sprite = iapProduct.Sprite as Sprite;
+				this.Image.sprite = iapProduct.Sprite;
 			}
 		}
 		
