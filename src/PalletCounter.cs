@@ -40,11 +40,11 @@ public class PalletCounter : MonoBehaviour {
     void Start() {
         if (_uiPrefab != null) {
             _ui = Instantiate(_uiPrefab);
-            GameObject temp = GameObject.FindGameObjectWithTag("HUD");
-            if (temp != null) {
+            GameObject hud = GameObject.FindGameObjectWithTag("HUD");
+            if (hud != null) {
                 // Passing false keeps the prefab's local layout. Without a HUD-tagged object the
                 // UI stays at the scene root.
-                _ui.transform.SetParent(temp.transform.FindChild("AUX"), false);
+                _ui.transform.SetParent(hud.transform.FindChild("AUX"), false);
             }
             _uiText = _ui.GetComponent<IDisplayTextSetter>();
         }
